@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class FloorResize : MonoBehaviour
+{
+    private void Start()
+    {
+        // The y offset is negative, so the floor tom starts about 10% of screen height below the
+        // bottom edge. On 1080p that is y=-107.
+        GetComponent<GUITexture>().pixelInset = new Rect((float)Screen.width * 0.6f, (float)Screen.height * -0.099f, (float)Screen.width * 0.429f, (float)Screen.height * 0.686f);
+    }
+}
