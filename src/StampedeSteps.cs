@@ -1656,10 +1656,10 @@ public class StampedeSteps : BaseFillsNew
 		ksRotZ4[19] = new Keyframe(aTime35, LPU.z);
 		ksRotW4[19] = new Keyframe(aTime35, LPU.w);
 
-		kplCurveX = new AnimationCurve (ksRotX4);
-		kplCurveY = new AnimationCurve (ksRotY4);
-		kplCurveZ = new AnimationCurve (ksRotZ4);
-		kplCurveW = new AnimationCurve (ksRotW4);
+		AnimationCurve kplCurveX = new AnimationCurve (ksRotX4);
+		AnimationCurve kplCurveY = new AnimationCurve (ksRotY4);
+		AnimationCurve kplCurveZ = new AnimationCurve (ksRotZ4);
+		AnimationCurve kplCurveW = new AnimationCurve (ksRotW4);
 
 		clipKPLStep3 = new AnimationClip ();
 		clipKPLStep3.legacy = true;

@@ -1,0 +1,130 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays the second rack tom clip chosen by ChangeAnim at one of three speeds. The overlay is kept fully
+/// transparent, so the clip's own curves decide what is shown.
+/// </summary>
+public class Tom2Anim : MonoBehaviour
+{
+    public static bool isTom2 = false;
+
+    private Animation anim;
+
+    private GUITexture guitC;
+
+    private string animName = "1_full";
+
+    private void Awake()
+    {
+        guitC = gameObject.GetComponent<GUITexture>();
+        guitC.color = new Color(1f, 1f, 1f, 0f);
+    }
+
+    private void Start()
+    {
+        anim = GetComponent<Animation>();
+        // The second rack tom sits next to the first, above the right half of the kick. On
+        // 1920x1080 this is x=960, y=562, w=384, h=356.
+        GetComponent<GUITexture>().pixelInset = new Rect((float)Screen.width * 0.5f, (float)Screen.height * 0.52f, (float)Screen.width * 0.2f, (float)Screen.height * 0.33f);
+    }
+
+    /// <summary>
+    /// Needs isTom2, a GUITexture and a clip named animName, as HihatAnim does; a missing clip is
+    /// skipped rather than indexed. Speeds are 1, 0.75 and 0.5 for spd 1 to 3.
+    /// </summary>
+    public void StartPlaying(int spd)
+    {
+        if (isTom2 && !(guitC == null) && (bool)anim[animName])
+        {
+            guitC.color = new Color(1f, 1f, 1f, 0f);
+            if (spd == 1)
+            {
+                anim[animName].speed = 1f;
+                anim.Play(animName);
+            }
+
+            if (spd == 2)
+            {
+                anim[animName].speed = 0.75f;
+                anim.Play(animName);
+            }
+
+            if (spd == 3)
+            {
+                anim[animName].speed = 0.5f;
+                anim.Play(animName);
+            }
+        }
+    }
+
+    /// <summary>
+    /// A second-set object that was never activated has no GUITexture yet, so it is left alone.
+    /// </summary>
+    public void StopPlaying()
+    {
+        if (!(guitC == null))
+        {
+            anim.Stop();
+            guitC.color = new Color(1f, 1f, 1f, 0f);
+        }
+    }
+
+    /// <summary>
+    /// Pause and resume both stop playback and hide the overlay.
+    /// </summary>
+    private void OnApplicationPause(bool pauseStatus)
+    {
+        if (pauseStatus)
+        {
+            StopPlaying();
+        }
+        else
+        {
+            StopPlaying();
+        }
+    }
+
+    private void OnApplicationFocus(bool focusStatus)
+    {
+        if (focusStatus)
+        {
+            StopPlaying();
+        }
+        else
+        {
+            StopPlaying();
+        }
+    }
+
+    /// <summary>
+    /// Ids 0 to 4 select "1_full" or "step1" to "step4". Other ids keep the current name. The
+    /// change applies from the next StartPlaying.
+    /// </summary>
+    public void ChangeAnim(int id)
+    {
+        if (id == 0)
+        {
+            animName = "1_full";
+        }
+
+        if (id == 1)
+        {
+            animName = "step1";
+        }
+
+        if (id == 2)
+        {
+            animName = "step2";
+        }
+
+        if (id == 3)
+        {
+            animName = "step3";
+        }
+
+        if (id == 4)
+        {
+            animName = "step4";
+        }
+    }
+}
