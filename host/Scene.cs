@@ -76,8 +76,8 @@ namespace Host
         /// <summary>Panels and the buttons and labels on them (a name ending in digits stands for all its numbers).</summary>
         static readonly Dictionary<string, string[]> Parents = new Dictionary<string, string[]>
         {
-            ["beatsSC"] = new[] { "beatsScreen" },
-            ["beatsScreen"] = new[] { "combineBtn", "savedBtn", "cat1Buttons", "cat2Buttons" },
+            ["beatsScreen"] = new[] { "beatsSC" },
+            ["beatsSC"] = new[] { "combineBtn", "savedBtn", "cat1Buttons", "cat2Buttons" },
             ["guiParent"] = new[] { "metronomeBtn", "loopBtn", "playBtn", "fullBtn", "halfBtn", "slowBtn", "stepsBtn", "stepsButton", "ritText" },
             ["stepsParent"] = new[] { "stepsText" },
             ["savedAreaObj"] = new[] { "savedName", "savedCheck", "delBtn", "delOkBtn", "delCancelBtn" },
