@@ -39,12 +39,19 @@ namespace Host
                 else
                 {
                     List<string> after = Show();
-                    Print(before.Where(l => !after.Contains(l)).Select(l => "- " + l));
-                    Print(after.Where(l => !before.Contains(l)).Select(l => "+ " + l));
+                    Print(Minus(before, after).Select(l => "- " + l));
+                    Print(Minus(after, before).Select(l => "+ " + l));
                 }
             }
             PlayerPrefs.Save();
             return 0;
+        }
+
+        /// <summary>The lines of a that b lacks, a repeated line counted as often as it stands.</summary>
+        static IEnumerable<string> Minus(List<string> a, List<string> b)
+        {
+            var rest = new List<string>(b);
+            return a.Where(l => !rest.Remove(l)).ToList();
         }
 
         static void Print(IEnumerable<string> lines)
@@ -52,11 +59,12 @@ namespace Host
             foreach (string l in lines) Console.WriteLine(l);
         }
 
-        /// <summary>Loads the scene and runs its first second, as the engine does at launch.</summary>
-        public static void Start()
+        /// <summary>Loads the scene (in place of any other) and runs its first second, as the engine does at launch.</summary>
+        public static void Start(Action loader = null)
         {
-            Scene.Build();
-            Engine.Run(1f, FrameTime);
+            Engine.SceneLoader = loader ?? Scene.Build;
+            UnityEngine.SceneManagement.SceneManager.LoadScene("MainMenu");
+            Engine.Run(1f + FrameTime, FrameTime);
         }
 
         /// <summary>Carries out one command; returns a message for a command it can't take.</summary>
@@ -146,8 +154,7 @@ namespace Host
                     foreach (AnimationState st in an.States.Where(s => s.enabled))
                         lines.Add("animation " + go.name + ": " + st.name + " speed " + F(st.speed));
             }
-            foreach (AdmobScript ad in Engine.All.Select(g => g.GetComponent<AdmobScript>()).Where(c => c != null))
-                lines.Add("banner " + (ad.BannerShown ? "shown" : "hidden") + ", interstitials shown " + ad.IntersShown);
+            lines.Add("banner " + (AdmobScript.BannerShown ? "shown" : "hidden") + ", interstitials shown " + AdmobScript.IntersShown);
             lines.Add("drum kit loaded on the device: " + (NativeAudio.LoadedKit > 0 ? NativeAudio.LoadedKit.ToString() : "none"));
             foreach (var n in NotificationManager.Scheduled)
                 lines.Add("notification in " + n.Delay + ": " + n.Title + ": " + n.Message + (n.Repeat ? " (repeats)" : ""));

@@ -107,7 +107,6 @@ namespace Host
         /// <summary>Builds "MainMenu"; it is also the loader that SceneManager.LoadScene calls.</summary>
         public static void Build()
         {
-            Engine.SceneLoader = Build;
             objects.Clear();
             activeAtLoad.Clear();
             Make("Camera", true, typeof(Camera));
@@ -175,7 +174,7 @@ namespace Host
         {
             foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
-                if (f.IsNotSerialized || f.IsInitOnly) continue;
+                if ((f.Attributes & (FieldAttributes.NotSerialized | FieldAttributes.InitOnly)) != 0) continue;
                 object v = Resolve(c.GetType(), f);
                 if (v != null) f.SetValue(c, v);
             }

@@ -482,7 +482,7 @@ public class AnimationControl : MonoBehaviour
                 msgId = 0;
             }
 
-            msgId2 = msgId++;
+            msgId2 = msgId + 1;
             if (msgId2 >= 6)
             {
                 msgId2 = 0;

@@ -39,3 +39,10 @@ public sealed class HostRun : IDisposable
 
     public void Dispose() => File.Delete(Prefs);
 }
+
+static class InProcess
+{
+    /// <summary>In-process tests keep their settings in a file of their own.</summary>
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void Init() => Environment.SetEnvironmentVariable("DRUMS_PLAYERPREFS", Path.Combine(Path.GetTempPath(), "drums-prefs-" + Guid.NewGuid().ToString("N")));
+}

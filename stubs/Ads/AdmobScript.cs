@@ -5,9 +5,10 @@ using UnityEngine;
 
 public class AdmobScript : MonoBehaviour
 {
-    public bool BannerShown;
+    /// <summary>The service is one per app: its banner and count outlive a scene reload.</summary>
+    public static bool BannerShown;
 
-    public int IntersShown;
+    public static int IntersShown;
 
     public void ShowBannerNow()
     {
