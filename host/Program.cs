@@ -144,6 +144,8 @@ namespace Host
                 if (go.GetComponents<Component>().Length == 1) lines.Add("panel " + go.name);
                 Text text = go.GetComponent<Text>();
                 if (text != null && text.text != "") lines.Add("text " + go.name + ": " + text.text);
+                ScrollRect scroll = go.GetComponent<ScrollRect>();
+                if (scroll != null) lines.Add("list " + go.name + " scrolled to " + F(scroll.verticalNormalizedPosition));
                 Image img = go.GetComponent<Image>();
                 if (img != null) lines.Add("button " + go.name + ": " + img.color + (img.sprite != null ? " " + img.sprite.name : ""));
                 AudioSource a = go.GetComponent<AudioSource>();
