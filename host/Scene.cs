@@ -77,7 +77,7 @@ namespace Host
         static readonly Dictionary<string, string[]> Parents = new Dictionary<string, string[]>
         {
             ["beatsScreen"] = new[] { "beatsSC" },
-            ["beatsSC"] = new[] { "combineBtn", "savedBtn", "cat1Buttons", "cat2Buttons" },
+            ["beatsSC"] = new[] { "combineBtn", "savedBtn", "cat1Buttons", "cat2Buttons", "okBtn", "cancelBtn", "saveBtn" },
             ["guiParent"] = new[] { "metronomeBtn", "loopBtn", "playBtn", "fullBtn", "halfBtn", "slowBtn", "stepsBtn", "stepsButton", "ritText" },
             ["stepsParent"] = new[] { "stepsText" },
             ["savedAreaObj"] = new[] { "savedName", "savedCheck", "delBtn", "delOkBtn", "delCancelBtn" },
@@ -139,6 +139,8 @@ namespace Host
                 Make("KickBeaterL" + set, first, typeof(Animation), typeof(MeshRenderer), typeof(KickThreeDAnimL));
             }
             objects["Kick-2"].GetComponent<HideWhenCombining>().enabled = false;
+            // The click starts muted, as AnimationControl's isMetronome starts false.
+            objects["AnimationControl"].GetComponent<AudioSource>().volume = 0f;
             foreach (GameObject go in objects.Values.Where(o => o.name.EndsWith("-2") && o.GetComponent<MeshRenderer>() != null))
                 go.GetComponent<MeshRenderer>().enabled = false;
             Make("Crash", true, typeof(GUITexture), typeof(Animation), typeof(CrashAnim));
