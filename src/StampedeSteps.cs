@@ -958,8 +958,10 @@ public class StampedeSteps : BaseFillsNew
 		AnimationCurve rsCurveY = new AnimationCurve (ksRotY1);
 		AnimationCurve rsCurveZ = new AnimationCurve (ksRotZ1);
 		AnimationCurve rsCurveW = new AnimationCurve (ksRotW1);
-		// Position curves come from ksPosX1/ksPosY1/ksPosZ1. This method does not fill them, so
-		// they hold whatever was assigned before Start.
+		// The right stick stays on tom 2, so its position curves hold its resting pose t2pr.
+		ksPosX1 = new Keyframe[] { new Keyframe(0f, t2pr.x), new Keyframe(1.5f, t2pr.x) };
+		ksPosY1 = new Keyframe[] { new Keyframe(0f, t2pr.y), new Keyframe(1.5f, t2pr.y) };
+		ksPosZ1 = new Keyframe[] { new Keyframe(0f, t2pr.z), new Keyframe(1.5f, t2pr.z) };
 		AnimationCurve rsCurveXp = new AnimationCurve (ksPosX1);
 		AnimationCurve rsCurveYp = new AnimationCurve (ksPosY1);
 		AnimationCurve rsCurveZp = new AnimationCurve (ksPosZ1);
