@@ -364,15 +364,14 @@ public class HallucinationSteps : BaseFillsNew
 		
 		
 		kAnim.AddClip  (clipStep1,  "step1");	//animation
-		// PingPong makes the clip play forward and then backward. A reversed pass shows the same
-		// pulses in mirrored order.
-		kAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+		// Loop, as the step audio loops: every pass runs forward with the hits.
+		kAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 		
 		kAnim.AddClip  (clipStep2,  "step2");	//animation
-		kAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+		kAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 		
 		kAnim.AddClip  (clipStep3,  "step3");	//animation
-		kAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+		kAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 		
 		
 		
@@ -444,15 +443,15 @@ public class HallucinationSteps : BaseFillsNew
 		
 		
 		sAnim.AddClip (clip1Step1, "step1");	//animation
-		sAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+		sAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 		
 		sAnim.AddClip (clip1Step2, "step2");	//animation
-		sAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+		sAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 		
 		// Variations one and three share one snare clip under two names. Its single flash at 0.375
 		// matches the A-track hit in both.
 		sAnim.AddClip (clip1Step1, "step3");	//animation
-		sAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+		sAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 		
 		
 		
@@ -543,14 +542,14 @@ public class HallucinationSteps : BaseFillsNew
 		
 		
 		hAnim.AddClip (clip2Step1, "step1");	//animation
-		hAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+		hAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 		
 		// Steps one and two share the same hihat clip, since their B-track hits are the same.
 		hAnim.AddClip (clip2Step1, "step2");	//animation
-		hAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+		hAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 		
 		hAnim.AddClip (clip2Step3, "step3");	//animation
-		hAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+		hAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 		
 		
 		
@@ -678,16 +677,16 @@ public class HallucinationSteps : BaseFillsNew
 
 		
 		lsAnim.AddClip (clip4Step1, "step1");	//animation
-		lsAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+		lsAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 		
 		lsAnim.AddClip (clip4Step2, "step2");	//animation
-		lsAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+		lsAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 		
 		
 		
 		// Step three reuses the step-one left-stick clip, matching the reuse of the snare clip.
 		lsAnim.AddClip (clip4Step1, "step3");	//animation
-		lsAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+		lsAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 		
 		
 		
@@ -859,15 +858,15 @@ public class HallucinationSteps : BaseFillsNew
 		
 		
 		rsAnim.AddClip (clip3Step1, "step1");	//animation
-		rsAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+		rsAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 		
 		// Steps one and two share the right-stick clip, just as they share the hihat clip.
 		rsAnim.AddClip (clip3Step1, "step2");	//animation
-		rsAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+		rsAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 		
 		
 		rsAnim.AddClip (clip3Step3, "step3");	//animation
-		rsAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+		rsAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 		
 		
 		
@@ -1157,13 +1156,13 @@ public class HallucinationSteps : BaseFillsNew
 		
 		// The right pedal gets a different clip for each of the three variations.
 		kpRAnim.AddClip (clipKPLStep1, "step1");	//animation
-		kpRAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+		kpRAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 		
 		kpRAnim.AddClip (clipKPLStep2, "step2");	//animation
-		kpRAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+		kpRAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 		
 		kpRAnim.AddClip (clipKPLStep3, "step3");	//animation
-		kpRAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+		kpRAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 		
 		
 		
@@ -1421,15 +1420,15 @@ public class HallucinationSteps : BaseFillsNew
 		clipKBLStep3.SetCurve ("" , typeof(Transform), "localRotation.w", curve16);
 		
 		kbRAnim.AddClip (clipKBLStep1, "step1");	//animation
-		kbRAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+		kbRAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 		
 		
 		kbRAnim.AddClip (clipKBLStep2, "step2");	//animation
-		kbRAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+		kbRAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 		
 		
 		kbRAnim.AddClip (clipKBLStep3, "step3");	//animation
-		kbRAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+		kbRAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 		
 ////////
 		
@@ -1613,16 +1612,16 @@ public class HallucinationSteps : BaseFillsNew
 		clipKPLStep3.SetCurve ("" , typeof(Transform), "localRotation.w", curve20);
 		
 		kpLAnim.AddClip (clipKPLStep1, "step1");	//animation
-		kpLAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+		kpLAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 		
 		
 		// Steps one and two share the left pedal clip.
 		kpLAnim.AddClip (clipKPLStep1, "step2");	//animation
-		kpLAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+		kpLAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 		
 		
 		kpLAnim.AddClip (clipKPLStep3, "step3");	//animation
-		kpLAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+		kpLAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 		
 		
 		
@@ -1779,16 +1778,16 @@ public class HallucinationSteps : BaseFillsNew
 		clipKBLStep3.SetCurve ("" , typeof(Transform), "localRotation.w", curve24);
 		
 		kbLAnim.AddClip (clipKBLStep1, "step1");	//animation
-		kbLAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+		kbLAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 		
 		
 		// Steps one and two share the left beater clip, matching the pedal.
 		kbLAnim.AddClip (clipKBLStep1, "step2");	//animation
-		kbLAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+		kbLAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 		
 		
 		kbLAnim.AddClip (clipKBLStep3, "step3");	//animation
-		kbLAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+		kbLAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 		
 ////////
 		

@@ -249,13 +249,12 @@ public class RoadRollerSteps : BaseFillsNew {
         clipStep3.SetCurve("", typeof(Transform), "localScale.x", scaleAMAnim2);
         clipStep3.SetCurve("", typeof(Transform), "localScale.y", scaleAMAnim2);
         kAnim.AddClip(clipStep1, "step1");
-        // PingPong plays the clip forward and then backward. On every other pass the keys run in
-        // reverse time order.
-        kAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+        // Loop, as the step audio loops: every pass runs forward with the hits.
+        kAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
         kAnim.AddClip(clipStep2, "step2");
-        kAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+        kAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
         kAnim.AddClip(clipStep3, "step3");
-        kAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+        kAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
         var animS = sAnim.GetComponent<Animation> ();
         AnimationCurve colorAnim = new AnimationCurve();
@@ -291,11 +290,11 @@ public class RoadRollerSteps : BaseFillsNew {
         // A single snare clip serves all three step names, because this part does not change
         // between steps.
         sAnim.AddClip(clip1Step1, "step1");
-        sAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+        sAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
         sAnim.AddClip(clip1Step1, "step2");
-        sAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+        sAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
         sAnim.AddClip(clip1Step1, "step3");
-        sAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+        sAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
         var animHC = hAnim.GetComponent<Animation> ();
         AnimationCurve colorAnimHCloseOver = new AnimationCurve();
@@ -340,11 +339,11 @@ public class RoadRollerSteps : BaseFillsNew {
         clip2Step1.SetCurve("", typeof(Transform), "localScale.x", scaleMAnimHCloseOver);
         clip2Step1.SetCurve("", typeof(Transform), "localScale.y", scaleMAnimHCloseOver);
         hAnim.AddClip(clip2Step1, "step1");
-        hAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+        hAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
         hAnim.AddClip(clip2Step1, "step2");
-        hAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+        hAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
         hAnim.AddClip(clip2Step1, "step3");
-        hAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+        hAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
 
         var animL = lsAnim.GetComponent<Animation> ();
@@ -408,11 +407,11 @@ public class RoadRollerSteps : BaseFillsNew {
         clip4Step1.SetCurve("", typeof(Transform), "localRotation.w", rotWAnimL);
         // Like the snare and hihat, both sticks reuse one clip for step1 to step3.
         lsAnim.AddClip(clip4Step1, "step1");
-        lsAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+        lsAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
         lsAnim.AddClip(clip4Step1, "step2");
-        lsAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+        lsAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
         lsAnim.AddClip(clip4Step1, "step3");
-        lsAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+        lsAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
         var animR = rsAnim.GetComponent<Animation> ();
         ksRotX1 = new Keyframe[13];
@@ -484,11 +483,11 @@ public class RoadRollerSteps : BaseFillsNew {
         clip3Step1.SetCurve("", typeof(Transform), "localRotation.z", rotZAnimR);
         clip3Step1.SetCurve("", typeof(Transform), "localRotation.w", rotWAnimR);
         rsAnim.AddClip(clip3Step1, "step1");
-        rsAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+        rsAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
         rsAnim.AddClip(clip3Step1, "step2");
-        rsAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+        rsAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
         rsAnim.AddClip(clip3Step1, "step3");
-        rsAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+        rsAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
     //pedal clips 
         var t0 = 0.000f;
@@ -672,11 +671,11 @@ public class RoadRollerSteps : BaseFillsNew {
         // Only the kick pad and the pedals get a different clip for each step. kpRAnim is given
         // the clipKPL clips, which are built from the RPD and RPU poses above.
         kpRAnim.AddClip(clipKPLStep1, "step1");
-        kpRAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+        kpRAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
         kpRAnim.AddClip(clipKPLStep2, "step2");
-        kpRAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+        kpRAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
         kpRAnim.AddClip(clipKPLStep3, "step3");
-        kpRAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+        kpRAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
         ksRotX3 = new Keyframe[7];
         ksRotY3 = new Keyframe[7];
@@ -843,11 +842,11 @@ public class RoadRollerSteps : BaseFillsNew {
         clipKBLStep3.SetCurve("", typeof(Transform), "localRotation.z", rotZAnimKBL);
         clipKBLStep3.SetCurve("", typeof(Transform), "localRotation.w", rotWAnimKBL);
         kbRAnim.AddClip(clipKBLStep1, "step1");
-        kbRAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+        kbRAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
         kbRAnim.AddClip(clipKBLStep2, "step2");
-        kbRAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+        kbRAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
         kbRAnim.AddClip(clipKBLStep3, "step3");
-        kbRAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+        kbRAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
         // t1 to t3 are reassigned here for the left pedal clips. Every right pedal and right
         // beater clip above has already been built from the earlier values (t2 = 0.75, t3 = 0.82),
@@ -970,11 +969,11 @@ public class RoadRollerSteps : BaseFillsNew {
         // The left pedal has no third-step variation, so step3 reuses clipKPLStep2. The same
         // applies to the left beater below.
         kpLAnim.AddClip(clipKPLStep1, "step1");
-        kpLAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+        kpLAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
         kpLAnim.AddClip(clipKPLStep2, "step2");
-        kpLAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+        kpLAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
         kpLAnim.AddClip(clipKPLStep2, "step3");
-        kpLAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+        kpLAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
         ksRotX5 = new Keyframe[8];
         ksRotY5 = new Keyframe[8];
@@ -1084,11 +1083,11 @@ public class RoadRollerSteps : BaseFillsNew {
 
 
         kbLAnim.AddClip(clipKBLStep1, "step1");
-        kbLAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.PingPong;
+        kbLAnim.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
         kbLAnim.AddClip(clipKBLStep2, "step2");
-        kbLAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.PingPong;
+        kbLAnim.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
         kbLAnim.AddClip(clipKBLStep2, "step3");
-        kbLAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.PingPong;
+        kbLAnim.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
    }
 
