@@ -278,15 +278,14 @@ public class UtopiaSteps : BaseFillsNew
 		clipStep3.SetCurve("", typeof(Transform),"localScale.y", curveStepKickMesh3);
 
 		kAnim.AddClip(clipStep1, "step1");
-		// ClampForever holds the last key after 1.5 s, so the highlight stays off and the mesh
-		// stays at zero scale until the clip is played again.
-		kAnim.gameObject.GetComponent<Animation>()["step1"].wrapMode = WrapMode.ClampForever;
+		// Loop, as the step audio loops: the step keeps playing on every pass.
+		kAnim.gameObject.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 		
 		kAnim.AddClip(clipStep2, "step2");
-		kAnim.gameObject.GetComponent<Animation>()["step2"].wrapMode = WrapMode.ClampForever;
+		kAnim.gameObject.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 
 		kAnim.AddClip(clipStep3, "step3");
-		kAnim.gameObject.GetComponent<Animation>()["step3"].wrapMode = WrapMode.ClampForever;
+		kAnim.gameObject.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
 		sAnim.gameObject.GetComponent<Animation>();
 		
@@ -344,13 +343,13 @@ public class UtopiaSteps : BaseFillsNew
 		// The snare part is the same in every step, so one clip is registered under all three
 		// names.
 		sAnim.AddClip(clip1Step1, "step1");
-		sAnim.gameObject.GetComponent<Animation>()["step1"].wrapMode = WrapMode.ClampForever;
+		sAnim.gameObject.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 
 		sAnim.AddClip(clip1Step1, "step2");
-		sAnim.gameObject.GetComponent<Animation>()["step2"].wrapMode = WrapMode.ClampForever;
+		sAnim.gameObject.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 		
 		sAnim.AddClip(clip1Step1, "step3");
-		sAnim.gameObject.GetComponent<Animation>()["step3"].wrapMode = WrapMode.ClampForever;
+		sAnim.gameObject.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
 		hAnim.gameObject.GetComponent<Animation>();
 
@@ -402,13 +401,13 @@ public class UtopiaSteps : BaseFillsNew
 		
 		// The hi-hat part is the same in every step, so one clip serves all three names.
 		hAnim.AddClip(clip2Step1, "step1");
-		hAnim.gameObject.GetComponent<Animation>()["step1"].wrapMode = WrapMode.ClampForever;
+		hAnim.gameObject.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 
 		hAnim.AddClip(clip2Step1, "step2");
-		hAnim.gameObject.GetComponent<Animation>()["step2"].wrapMode = WrapMode.ClampForever;
+		hAnim.gameObject.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 		
 		hAnim.AddClip(clip2Step1, "step3");
-		hAnim.gameObject.GetComponent<Animation>()["step3"].wrapMode = WrapMode.ClampForever;
+		hAnim.gameObject.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
 		lsAnim.gameObject.GetComponent<Animation>();
 		
@@ -504,13 +503,13 @@ public class UtopiaSteps : BaseFillsNew
 		// The left stick plays the same snare strokes in every step, so one clip is registered
 		// under all three names.
 		lsAnim.AddClip(clip4Step1, "step1");
-		lsAnim["step1"].wrapMode = WrapMode.ClampForever;
+		lsAnim["step1"].wrapMode = WrapMode.Loop;
 		
 		lsAnim.AddClip(clip4Step1, "step2");
-		lsAnim["step2"].wrapMode = WrapMode.ClampForever;
+		lsAnim["step2"].wrapMode = WrapMode.Loop;
 		
 		lsAnim.AddClip(clip4Step1, "step3");
-		lsAnim["step3"].wrapMode = WrapMode.ClampForever;
+		lsAnim["step3"].wrapMode = WrapMode.Loop;
 
 		rsAnim.gameObject.GetComponent<Animation>();
 		
@@ -621,13 +620,13 @@ public class UtopiaSteps : BaseFillsNew
 		clip3Step1.SetCurve("", typeof(Transform),"localRotation.w", curveRotW1);
 
 		rsAnim.AddClip(clip3Step1, "step1");
-		rsAnim.gameObject.GetComponent<Animation>()["step1"].wrapMode = WrapMode.ClampForever;
+		rsAnim.gameObject.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 		
 		rsAnim.AddClip(clip3Step1, "step2");
-		rsAnim.gameObject.GetComponent<Animation>()["step2"].wrapMode = WrapMode.ClampForever;
+		rsAnim.gameObject.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 
 		rsAnim.AddClip(clip3Step1, "step3");
-		rsAnim.gameObject.GetComponent<Animation>()["step3"].wrapMode = WrapMode.ClampForever;
+		rsAnim.gameObject.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
 		// These are the right-foot times. Each kick is a 0.05 s drop from RPU to RPD that lands on
 		// the hit, followed by a 0.07 s return. For example, the pedal is down at 0.375, up at
@@ -828,15 +827,15 @@ public class UtopiaSteps : BaseFillsNew
 		clipKPRStep2.SetCurve("", typeof(Transform),"localRotation.w", RotKickCurveW);
 		
 		kpRAnim.AddClip(clipKPRStep1, "step1");
-		kpRAnim.gameObject.GetComponent<Animation>()["step1"].wrapMode = WrapMode.ClampForever;
+		kpRAnim.gameObject.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 		
 		kpRAnim.AddClip(clipKPRStep2, "step2");
-		kpRAnim.gameObject.GetComponent<Animation>()["step2"].wrapMode = WrapMode.ClampForever;
+		kpRAnim.gameObject.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 		
 		// Step three reuses the step-two clip. Its extra 0.843 kick is played by the left pedal
 		// clips further down, not by the right foot.
 		kpRAnim.AddClip(clipKPRStep2, "step3");
-		kpRAnim.gameObject.GetComponent<Animation>()["step3"].wrapMode = WrapMode.ClampForever;
+		kpRAnim.gameObject.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
 		
 		// The right beater reuses the pedal times, with RBU and RBD in place of RPU and RPD, so
@@ -1024,14 +1023,14 @@ public class UtopiaSteps : BaseFillsNew
 		clipKBRStep2.SetCurve("", typeof(Transform),"localRotation.w", RotBeaterCurveW);
 		
 		kbRAnim.AddClip(clipKBRStep1, "step1");
-		kbRAnim.gameObject.GetComponent<Animation>()["step1"].wrapMode = WrapMode.ClampForever;
+		kbRAnim.gameObject.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 		
 		kbRAnim.AddClip(clipKBRStep2, "step2");
-		kbRAnim.gameObject.GetComponent<Animation>()["step2"].wrapMode = WrapMode.ClampForever;
+		kbRAnim.gameObject.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 		
 		// As with the pedal, step three reuses the step-two beater clip.
 		kbRAnim.AddClip(clipKBRStep2, "step3");
-		kbRAnim.gameObject.GetComponent<Animation>()["step3"].wrapMode = WrapMode.ClampForever;
+		kbRAnim.gameObject.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
 		
 		// Reusing t1, t1_t and t1_t_2 here is harmless only because every right pedal and beater
@@ -1091,13 +1090,13 @@ public class UtopiaSteps : BaseFillsNew
 		clipKPLStep3.SetCurve("", typeof(Transform),"localRotation.w", RotKickCurveW1);
 		
 		kpLAnim.AddClip(clipKPLStep1, "step1");
-		kpLAnim.gameObject.GetComponent<Animation>()["step1"].wrapMode = WrapMode.ClampForever;
+		kpLAnim.gameObject.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 		
 		kpLAnim.AddClip(clipKPLStep1, "step2");
-		kpLAnim.gameObject.GetComponent<Animation>()["step2"].wrapMode = WrapMode.ClampForever;
+		kpLAnim.gameObject.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 		
 		kpLAnim.AddClip(clipKPLStep3, "step3");
-		kpLAnim.gameObject.GetComponent<Animation>()["step3"].wrapMode = WrapMode.ClampForever;
+		kpLAnim.gameObject.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 		
 		// The left beater mirrors the left pedal keys with LBU and LBD.
 		ksRotX5 = new Keyframe[5];
@@ -1149,13 +1148,13 @@ public class UtopiaSteps : BaseFillsNew
 		clipKBLStep3.SetCurve("", typeof(Transform),"localRotation.w", RotBeaterCurveW1);
 		
 		kbLAnim.AddClip(clipKBLStep1, "step1");
-		kbLAnim.gameObject.GetComponent<Animation>()["step1"].wrapMode = WrapMode.ClampForever;
+		kbLAnim.gameObject.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
 		
 		kbLAnim.AddClip(clipKBLStep1, "step2");
-		kbLAnim.gameObject.GetComponent<Animation>()["step2"].wrapMode = WrapMode.ClampForever;
+		kbLAnim.gameObject.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 		
 		kbLAnim.AddClip(clipKBLStep3, "step3");
-		kbLAnim.gameObject.GetComponent<Animation>()["step3"].wrapMode = WrapMode.ClampForever;
+		kbLAnim.gameObject.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 	}
 	
 	

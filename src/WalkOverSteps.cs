@@ -355,13 +355,12 @@ public class WalkOverSteps : BaseFillsNew
 
       kAnim.AddClip(clipStep1, "step1");
       // An AnimationState can be looked up by name only after AddClip has registered that name, so
-      // each wrapMode line must stay after its AddClip. WrapMode.Once plays the step a single
-      // time.
-      kickColorChange.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Once;
+      // each wrapMode line must stay after its AddClip. Loop, as the step audio loops.
+      kickColorChange.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
       kAnim.AddClip(clipStep2, "step2");
-      kickColorChange.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Once;
+      kickColorChange.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
       kAnim.AddClip(clipStep3, "step3");
-      kickColorChange.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Once;
+      kickColorChange.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
       // The snare indicator starts dark because no TrackA hit falls at 0. Its flashes at .355 and
       // 1.105 peak at .375 and 1.125, the CompositeSampleOntoTrackA times in Full(). They last
@@ -406,11 +405,11 @@ public class WalkOverSteps : BaseFillsNew
       // The snare pattern is the same in all three steps, so one clip is registered under each
       // step name.
       sAnim.AddClip(clip1Step1, "step1");
-      snareColorChange.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Once;
+      snareColorChange.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
       sAnim.AddClip(clip1Step1, "step2");
-      snareColorChange.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Once;
+      snareColorChange.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
       sAnim.AddClip(clip1Step1, "step3");
-      snareColorChange.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Once;
+      snareColorChange.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
       Animation hAnim = hihatColorChange.GetComponent<Animation>();
       AnimationCurve textAlphaC5 = new AnimationCurve();
@@ -467,11 +466,11 @@ public class WalkOverSteps : BaseFillsNew
       clip2Step1.SetCurve("", typeof(Transform), "localScale.y", textXC5);
 
       hAnim.AddClip(clip2Step1, "step1");
-      hihatColorChange.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Once;
+      hihatColorChange.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
       hAnim.AddClip(clip2Step1, "step2");
-      hihatColorChange.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Once;
+      hihatColorChange.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
       hAnim.AddClip(clip2Step1, "step3");
-      hihatColorChange.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Once;
+      hihatColorChange.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
       Animation lsAnim = leftStick.GetComponent<Animation>();
       // Each array's length must equal the number of keys filled in. An unfilled slot stays a
@@ -549,11 +548,11 @@ public class WalkOverSteps : BaseFillsNew
       clip4Step1.SetCurve("", typeof(Transform), "localRotation.w", leftStickC3);
 
       lsAnim.AddClip(clip4Step1, "step1");
-      lsAnim["step1"].wrapMode = WrapMode.Once;
+      lsAnim["step1"].wrapMode = WrapMode.Loop;
       lsAnim.AddClip(clip4Step1, "step2");
-      lsAnim["step2"].wrapMode = WrapMode.Once;
+      lsAnim["step2"].wrapMode = WrapMode.Loop;
       lsAnim.AddClip(clip4Step1, "step3");
-      lsAnim["step3"].wrapMode = WrapMode.Once;
+      lsAnim["step3"].wrapMode = WrapMode.Loop;
 
       Animation rsAnim = rightStick.GetComponent<Animation>();
 
@@ -663,11 +662,11 @@ public class WalkOverSteps : BaseFillsNew
       clip3Step1.SetCurve("", typeof(Transform), "localRotation.w", rightStickC3);
       // The stick pattern does not change between steps, so one clip serves all three names.
       rsAnim.AddClip(clip3Step1, "step1");
-      rightStick.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Once;
+      rightStick.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
       rsAnim.AddClip(clip3Step1, "step2");
-      rightStick.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Once;
+      rightStick.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
       rsAnim.AddClip(clip3Step1, "step3");
-      rightStick.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Once;
+      rightStick.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
       // tr values are seconds on the 1.5 s bar. For example, .01f * 28.1f = .281, the second kick
       // in Full().
@@ -799,11 +798,11 @@ public class WalkOverSteps : BaseFillsNew
       clipKPRStep1.SetCurve("", typeof(Transform), "localRotation.z", rightPedalC2);
       clipKPRStep1.SetCurve("", typeof(Transform), "localRotation.w", rightPedalC3);
       kpRAnim.AddClip(clipKPRStep1, "step1");
-      kickPedalR.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Once;
+      kickPedalR.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
       kpRAnim.AddClip(clipKPRStep1, "step2");
-      kickPedalR.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Once;
+      kickPedalR.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
       kpRAnim.AddClip(clipKPRStep1, "step3");
-      kickPedalR.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Once;
+      kickPedalR.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
       ksRotX3 = new Keyframe[17];
       ksRotY3 = new Keyframe[17];
@@ -909,11 +908,11 @@ public class WalkOverSteps : BaseFillsNew
       clipKBRStep1.SetCurve("", typeof(Transform), "localRotation.z", rightBeaterC2);
       clipKBRStep1.SetCurve("", typeof(Transform), "localRotation.w", rightBeaterC3);
       kbRAnim.AddClip(clipKBRStep1, "step1");
-      kickBeaterR.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Once;
+      kickBeaterR.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
       kbRAnim.AddClip(clipKBRStep1, "step2");
-      kickBeaterR.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Once;
+      kickBeaterR.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
       kbRAnim.AddClip(clipKBRStep1, "step3");
-      kickBeaterR.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Once;
+      kickBeaterR.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
       // The lkp times put the left foot on the .6-volume kicks. It is down at .093 and .468, plus
       // .843 in step 3, lifting from .05 s before each press to .07 s after it.
@@ -991,9 +990,9 @@ public class WalkOverSteps : BaseFillsNew
       clipKPLStep2.SetCurve("", typeof(Transform), "localRotation.z", leftPedalC2);
       clipKPLStep2.SetCurve("", typeof(Transform), "localRotation.w", leftPedalC3);
       kpLAnim.AddClip(clipKPLStep1, "step1");
-      kickPedalL.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Once;
+      kickPedalL.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
       kpLAnim.AddClip(clipKPLStep2, "step2");
-      kickPedalL.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Once;
+      kickPedalL.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 
       // ksRotX4 and leftPedalC are reused for step 3 only after the step-2 curves have been built
       // from them and set on clipKPLStep2. Moving this block above that point would change step
@@ -1072,7 +1071,7 @@ public class WalkOverSteps : BaseFillsNew
 
       // The left pedal's step 3 has its own 11-key clip because of the extra press at .843.
       kpLAnim.AddClip(clipKPLStep3, "step3");
-      kickPedalL.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Once;
+      kickPedalL.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
 
       ksRotX5 = new Keyframe[8];
       ksRotY5 = new Keyframe[8];
@@ -1134,9 +1133,9 @@ public class WalkOverSteps : BaseFillsNew
       clipKBLStep2.SetCurve("", typeof(Transform), "localRotation.z", leftBeaterC2);
       clipKBLStep2.SetCurve("", typeof(Transform), "localRotation.w", leftBeaterC3);
       kbLAnim.AddClip(clipKBLStep1, "step1");
-      kickBeaterL.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Once;
+      kickBeaterL.GetComponent<Animation>()["step1"].wrapMode = WrapMode.Loop;
       kbLAnim.AddClip(clipKBLStep2, "step2");
-      kickBeaterL.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Once;
+      kickBeaterL.GetComponent<Animation>()["step2"].wrapMode = WrapMode.Loop;
 
       // The 11-key step-3 arrays replace the 8-key ones only after clipKBLStep2 has its curves,
       // the same reuse as for the left pedal.
@@ -1212,7 +1211,7 @@ public class WalkOverSteps : BaseFillsNew
       clipKBLStep3.SetCurve("", typeof(Transform), "localRotation.z", leftBeaterC2);
       clipKBLStep3.SetCurve("", typeof(Transform), "localRotation.w", leftBeaterC3);
       kbLAnim.AddClip(clipKBLStep3, "step3");
-      kickBeaterL.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Once;
+      kickBeaterL.GetComponent<Animation>()["step3"].wrapMode = WrapMode.Loop;
     }
 
     /// <summary>
