@@ -1144,13 +1144,13 @@ public class DoublePump : BaseFillsNew
         animControl.AssignKickRP1(ksRotX2, ksRotY2);
         animControl.AssignKickRP2(ksRotZ2, ksRotW2);
 
-        // Right-beater arrays. The combined size is 27, but only slots 0–25 are written here.
+        // Right-beater arrays, sized as the right pedal's: slot 25 is the extra rest key.
         if (CombineBeats.isCombine)
         {
-            ksRotX3 = new Keyframe[27];
-            ksRotY3 = new Keyframe[27];
-            ksRotZ3 = new Keyframe[27];
-            ksRotW3 = new Keyframe[27];
+            ksRotX3 = new Keyframe[26];
+            ksRotY3 = new Keyframe[26];
+            ksRotZ3 = new Keyframe[26];
+            ksRotW3 = new Keyframe[26];
         }
         else
         {

@@ -1168,10 +1168,10 @@ public class HallucinationSteps : BaseFillsNew
 		
 		
 		// The beater uses the same key times as the right pedal, with the RB poses in place of RP.
-		ksRotX3 = new Keyframe[10];
-		ksRotY3 = new Keyframe[10];
-		ksRotZ3 = new Keyframe[10];
-		ksRotW3 = new Keyframe[10];
+		ksRotX3 = new Keyframe[8];
+		ksRotY3 = new Keyframe[8];
+		ksRotZ3 = new Keyframe[8];
+		ksRotW3 = new Keyframe[8];
 		
 		
 		ksRotX3[0] = new Keyframe(kR_k1, RBD.x);

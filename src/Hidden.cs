@@ -616,9 +616,9 @@ public class Hidden : BaseFillsNew
                 ksRotY1 = new Keyframe[16];
                 ksRotZ1 = new Keyframe[16];
                 ksRotW1 = new Keyframe[16];
-                ksPosX1 = new UnityEngine.Keyframe[11];
-                ksPosY1 = new Keyframe[11];
-                ksPosZ1 = new Keyframe[11];
+                ksPosX1 = new UnityEngine.Keyframe[10];
+                ksPosY1 = new Keyframe[10];
+                ksPosZ1 = new Keyframe[10];
             }
             else
             {

@@ -848,7 +848,7 @@ public class JumpEmpt : BaseFillsNew
         ksPosX1[3] = new Keyframe(times5[9], t2pr.x);
         ksPosY1[3] = new Keyframe(times5[9], t2pr.y);
         ksPosZ1[3] = new Keyframe(times5[9], t2pr.z);
-        ksRotX1[6] = new Keyframe(times5[9], t2rdr.x);
+        ksRotX1[6] = new Keyframe(times5[8], t2rdr.x);
         ksRotY1[6] = new Keyframe(times5[8], t2rdr.y);
         ksRotZ1[6] = new Keyframe(times5[8], t2rdr.z);
         ksRotW1[6] = new Keyframe(times5[8], t2rdr.w);

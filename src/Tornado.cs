@@ -243,7 +243,7 @@ Tornado : BaseFillsNew
         curve6.AddKey(0f, 0f);
         curve60.AddKey(0f, 0f);
         curve6.AddKey(bells[17], 0f);
-        curve60.AddKey(bells[16], 0f);
+        curve60.AddKey(bells[17], 0f);
     }
     if (CombineBeats.isCombine)
     {
@@ -628,9 +628,9 @@ Tornado : BaseFillsNew
             ksRotY1 = new Keyframe[15];
             ksRotZ1 = new Keyframe[15];
             ksRotW1 = new Keyframe[15];
-            ksPosX1 = new Keyframe[7];
-            ksPosY1 = new Keyframe[7];
-            ksPosZ1 = new Keyframe[7];
+            ksPosX1 = new Keyframe[6];
+            ksPosY1 = new Keyframe[6];
+            ksPosZ1 = new Keyframe[6];
         }
         else
         {
