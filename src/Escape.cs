@@ -186,7 +186,7 @@ public class Escape : BaseFillsNew {
 			0.375f,
 			0.425f,
 			0.475f,
-			0.75f,
+			0.73f,
 			0.75f,
 			0.8f,
 			0.85f,
