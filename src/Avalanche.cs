@@ -1442,8 +1442,8 @@ public class Avalanche : BaseFillsNew
             }
         }
 
-        SSref.CompositeSampleOntoTrackF(tom1Time[0], 1);
-        SSref.CompositeSampleOntoTrackF(tom1Time[1], 1);
+        SSref.CompositeSampleOntoTrackE(tom1Time[0], 1);
+        SSref.CompositeSampleOntoTrackE(tom1Time[1], 1);
 
     }
     /// <summary>
@@ -1530,8 +1530,8 @@ public class Avalanche : BaseFillsNew
             }
         }
 
-        SSref.CompositeSampleOntoTrack2F(tom1Time[0], 1);
-        SSref.CompositeSampleOntoTrack2F(tom1Time[1], 1);
+        SSref.CompositeSampleOntoTrack2E(tom1Time[0], 1);
+        SSref.CompositeSampleOntoTrack2E(tom1Time[1], 1);
 
         
     }
@@ -1618,8 +1618,8 @@ public class Avalanche : BaseFillsNew
             }
         }
 
-        SSref.CompositeSampleOntoTrack3F(tom1Time[0], 1);
-        SSref.CompositeSampleOntoTrack3F(tom1Time[1], 1);
+        SSref.CompositeSampleOntoTrack3E(tom1Time[0], 1);
+        SSref.CompositeSampleOntoTrack3E(tom1Time[1], 1);
 
         
         // Assign runs 0.05 s later, after Third has also composited, because Start calls Third
