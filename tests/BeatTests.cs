@@ -81,10 +81,9 @@ public class BeatSceneTests
         foreach (string l in lines) Assert.Null(Program.Run(l));
     }
 
-    /// <summary>A fresh "MainMenu" on the beats list; what earlier tests left in the scene goes.</summary>
+    /// <summary>A fresh "MainMenu" (it replaces what earlier tests left) on the beats list.</summary>
     static void OpenBeatsList()
     {
-        foreach (GameObject go in Engine.All) Object.Destroy(go);
         CombineBeats.isCombine = ManagerN.isOnListen = ManagerN.isOnSavedArea = false;
         Program.Start();
         Engine.Errors.Clear();
