@@ -20,13 +20,11 @@ namespace UnityEngine
         public static Action SceneLoader;
         internal static string SceneToLoad;
         public static float Time;
-        public static int Frame;
 
         public static IEnumerable<GameObject> All => Objects.ToArray();
 
         public static void Tick(float dt)
         {
-            Frame++;
             Time += dt;
             foreach (MonoBehaviour mb in PendingStart.ToArray())
             {
@@ -236,7 +234,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
         public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
         public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
     }
