@@ -24,24 +24,18 @@ namespace Assets.SimpleAndroidNotifications
 
         public static int Send(TimeSpan delay, string title, string message, Color smallIconColor, NotificationIcon smallIcon, bool silent)
         {
-            return SendCustom(new NotificationParams
-            {
-                Id = NotificationIdHandler.GetNotificationId(),
-                Delay = delay,
-                Title = title,
-                Message = message,
-                Ticker = message,
-                Sound = !silent,
-                Vibrate = !silent,
-                SmallIcon = smallIcon,
-                SmallIconColor = smallIconColor
-            });
+            return Send(delay, title, message, smallIconColor, smallIcon, silent, null);
         }
 
         /// <summary>
         /// As Send, with the app's icon as the large icon.
         /// </summary>
         public static int SendWithAppIcon(TimeSpan delay, string title, string message, Color smallIconColor, NotificationIcon smallIcon, bool silent)
+        {
+            return Send(delay, title, message, smallIconColor, smallIcon, silent, "app_icon");
+        }
+
+        static int Send(TimeSpan delay, string title, string message, Color smallIconColor, NotificationIcon smallIcon, bool silent, string largeIcon)
         {
             return SendCustom(new NotificationParams
             {
@@ -54,7 +48,7 @@ namespace Assets.SimpleAndroidNotifications
                 Vibrate = !silent,
                 SmallIcon = smallIcon,
                 SmallIconColor = smallIconColor,
-                LargeIcon = "app_icon"
+                LargeIcon = largeIcon
             });
         }
 
