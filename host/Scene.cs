@@ -77,7 +77,7 @@ namespace Host
         static readonly Dictionary<string, string[]> Parents = new Dictionary<string, string[]>
         {
             ["beatsScreen"] = new[] { "beatsSC" },
-            ["beatsSC"] = new[] { "combineBtn", "savedBtn", "cat1Buttons", "cat2Buttons", "okBtn", "cancelBtn", "saveBtn" },
+            ["beatsSC"] = new[] { "combineBtn", "savedBtn", "cat1Buttons", "cat2Buttons", "okBtn", "cancelBtn", "saveBtn", "check" },
             ["guiParent"] = new[] { "metronomeBtn", "loopBtn", "playBtn", "fullBtn", "halfBtn", "slowBtn", "stepsBtn", "stepsButton", "ritText" },
             ["stepsParent"] = new[] { "stepsText" },
             ["savedAreaObj"] = new[] { "savedName", "savedCheck", "delBtn", "delOkBtn", "delCancelBtn" },
@@ -220,12 +220,15 @@ namespace Host
             return a;
         }
 
-        /// <summary>A short stereo 44.1 kHz placeholder holding one click of the sample's own height.</summary>
+        /// <summary>A stereo 44.1 kHz placeholder whose clicks are the sample's own height: one short click,
+        /// or for a click clip ("click" and its tempo) a bar at that tempo with a click on each of its four beats.</summary>
         static AudioClip Clip(string name)
         {
             if (!Heights.TryGetValue(name, out float h)) Heights[name] = h = (Heights.Count + 1) / 100f;
-            AudioClip clip = AudioClip.Create(name, 2205, 2, 44100, false);
-            clip.data[0] = clip.data[1] = h;
+            string bpm = name.StartsWith("click") ? new string(name.Substring(5).TakeWhile(char.IsDigit).ToArray()) : "";
+            int bar = bpm == "" ? 0 : 44100 * 240 / int.Parse(bpm);
+            AudioClip clip = AudioClip.Create(name, bpm == "" ? 2205 : bar, 2, 44100, false);
+            for (int beat = 0; beat < 4; beat++) clip.data[2 * (beat * bar / 4)] = clip.data[2 * (beat * bar / 4) + 1] = h;
             return clip;
         }
     }

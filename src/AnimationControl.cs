@@ -348,6 +348,7 @@ public class AnimationControl : MonoBehaviour
 
         // Loop() also toggles, and here it turns looping on from the starting false state. A saved
         // 0 needs no action.
+        isLoop = false;
         if (PlayerPrefs.HasKey("Loop"))
         {
             if (PlayerPrefs.GetInt("Loop") == 1)

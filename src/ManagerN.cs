@@ -381,6 +381,7 @@ public class ManagerN : MonoBehaviour
             backArrow.gameObject.SetActive(false);
 
             isOnStart = true;
+            comesFromBeats = false;
 
             // Closes a combine that is in progress, so it does not carry over to the start screen.
             if (CombineBeats.isCombine)

@@ -28,7 +28,9 @@ public class CombineTests
             .Concat(new[] { "tap CombineBeats.LoadCombinedBeats" }).Concat(Play)
             .Concat(new[] { "wait 2.9", "wait 0.2", "wait 3", "tap ManagerN.BackBTN", "wait 0.1" }).ToArray());
         Assert.Contains("+ button check4: RGBA(1.00, 1.00, 1.00, 1.00) pressed", HostRun.After(output, "tap CombineBeats.SetBeatsToCombine 4"));
-        Assert.Contains("+ text ritText: Double Pump - Heavy Beater", HostRun.After(output, "tap CombineBeats.LoadCombinedBeats"));
+        var drums = HostRun.After(output, "tap CombineBeats.LoadCombinedBeats");
+        Assert.Contains("+ text ritText: Double Pump - Heavy Beater", drums);
+        Assert.Equal(25, drums.Count(l => l.StartsWith("- button check")));
         // Beat 1 then beat 5, each as it plays alone, the second one starting at 3 s.
         var expected = Track(output, 0).Concat(Track(output, 1, 3f)).ToList();
         var mixed = Track(output, 2).ToList();

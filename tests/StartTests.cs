@@ -11,7 +11,8 @@ public class StartTests
         host.Run("tap ManagerN.Beats", "tap ManagerN.LoadBeat 1", "wait 0.2", "tap AnimationControl.Metronome", "tap AnimationControl.Loop",
             "tap ManagerN.ChangeDrunkit", "tap SSNEw.DrumkitChange 2", "tap ManagerN.ChangeDrunkit");
         File.AppendAllText(host.Prefs, "ScrollPos\t0.25\n");
-        var start = host.Run("tap ManagerN.Beats", "tap ManagerN.LoadBeat 1", "show");
+        // The listen screen's reload must keep the saved loop on.
+        var start = host.Run("tap ManagerN.JustListen", "wait 0.3", "tap ManagerN.BackFromJustListen", "wait 0.3", "tap ManagerN.Beats", "tap ManagerN.LoadBeat 1", "show");
         Assert.Contains("drum kit loaded on the device: 2", start);
         Assert.Contains("list beatsScreen scrolled to 0.25", start);
         var drums = HostRun.After(start, "show");
