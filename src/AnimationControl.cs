@@ -855,6 +855,7 @@ public class AnimationControl : MonoBehaviour
         if (!isLoop)
         {
             SSNEw.Loop();
+            sound.loop = true;
             isLoop = true;
             loopBtn.color = onCol;
             PlayerPrefs.SetInt("Loop", 1);
@@ -1657,11 +1658,11 @@ public class AnimationControl : MonoBehaviour
             kick3 = c;
             kick4 = s;
         }
+        idk++;
         if (idk > 1)
         {
             idk = 0;
         }
-        idk++;
     }
     public void AssignSnare(AnimationCurve c, AnimationCurve s)
     {
@@ -1675,11 +1676,11 @@ public class AnimationControl : MonoBehaviour
             snare3 = c;
             snare4 = s;
         }
+        ids++;
         if (ids > 1)
         {
             ids = 0;
         }
-        ids++;
     }
     public void AssignHihat(AnimationCurve c, AnimationCurve s)
     {
@@ -1693,11 +1694,11 @@ public class AnimationControl : MonoBehaviour
             hihat3 = c;
             hihat4 = s;
         }
+        idh++;
         if (idh > 1)
         {
             idh = 0;
         }
-        idh++;
         // Counted on every call, so after two beats that both have a hi-hat this is 2.
         hihatused++;
     }
@@ -1713,11 +1714,11 @@ public class AnimationControl : MonoBehaviour
             tom13 = c;
             tom14 = s;
         }
+        idt1++;
         if (idt1 > 1)
         {
             idt1 = 0;
         }
-        idt1++;
         tom1used++;
     }
     public void AssignTom2(AnimationCurve c, AnimationCurve s)
@@ -1732,11 +1733,11 @@ public class AnimationControl : MonoBehaviour
             tom23 = c;
             tom24 = s;
         }
+        idt2++;
         if (idt2 > 1)
         {
             idt2 = 0;
         }
-        idt2++;
         tom2used++;
     }
     public void AssignFloor(AnimationCurve c, AnimationCurve s)
@@ -1751,11 +1752,11 @@ public class AnimationControl : MonoBehaviour
             floor3 = c;
             floor4 = s;
         }
+        idf++;
         if (idf > 1)
         {
             idf = 0;
         }
-        idf++;
         floorused++;
     }
     public void AssignBell(AnimationCurve c, AnimationCurve s)
@@ -1770,11 +1771,11 @@ public class AnimationControl : MonoBehaviour
             bell3 = c;
             bell4 = s;
         }
+        idb++;
         if (idb > 1)
         {
             idb = 0;
         }
-        idb++;
         rideBellused++;
     }
     /// <summary>
@@ -1793,11 +1794,11 @@ public class AnimationControl : MonoBehaviour
             rotXP2 = new AnimationCurve(c);
             rotYP2 = new AnimationCurve(s);
         }
+        idLs1++;
         if (idLs1 > 1)
         {
             idLs1 = 0;
         }
-        idLs1++;
     }
     public void AssignLStickP2(Keyframe[] c, Keyframe[] s)
     {
@@ -1811,11 +1812,11 @@ public class AnimationControl : MonoBehaviour
             rotZP2 = new AnimationCurve(c);
             rotWP2 = new AnimationCurve(s);
         }
+        idLs2++;
         if (idLs2 > 1)
         {
             idLs2 = 0;
         }
-        idLs2++;
     }
     public void AssignLStickPOS(Keyframe[] c, Keyframe[] s)
     {
@@ -1829,11 +1830,11 @@ public class AnimationControl : MonoBehaviour
             posXP2 = new AnimationCurve(c);
             posYP2 = new AnimationCurve(s);
         }
+        idLsPOS1++;
         if (idLsPOS1 > 1)
         {
             idLsPOS1 = 0;
         }
-        idLsPOS1++;
     }
     /// <summary>
     /// Carries the Z position on its own, because the paired position method only takes X and Y.
@@ -1848,11 +1849,11 @@ public class AnimationControl : MonoBehaviour
         {
             posZP2 = new AnimationCurve(c);
         }
+        idLsPOS2++;
         if (idLsPOS2 > 1)
         {
             idLsPOS2 = 0;
         }
-        idLsPOS2++;
     }
     public void AssignRStickP1(Keyframe[] c, Keyframe[] s)
     {
@@ -1866,11 +1867,11 @@ public class AnimationControl : MonoBehaviour
             rotX1P2 = new AnimationCurve(c);
             rotY1P2 = new AnimationCurve(s);
         }
+        idRs1++;
         if (idRs1 > 1)
         {
             idRs1 = 0;
         }
-        idRs1++;
     }
     public void AssignRStickP2(Keyframe[] c, Keyframe[] s)
     {
@@ -1884,11 +1885,11 @@ public class AnimationControl : MonoBehaviour
             rotZ1P2 = new AnimationCurve(c);
             rotW1P2 = new AnimationCurve(s);
         }
+        idRs2++;
         if (idRs2 > 1)
         {
             idRs2 = 0;
         }
-        idRs2++;
     }
     public void AssignRStickPOS(Keyframe[] c, Keyframe[] s)
     {
@@ -1902,11 +1903,11 @@ public class AnimationControl : MonoBehaviour
             posX1P2 = new AnimationCurve(c);
             posY1P2 = new AnimationCurve(s);
         }
+        idRPOS1++;
         if (idRPOS1 > 1)
         {
             idRPOS1 = 0;
         }
-        idRPOS1++;
     }
     public void AssignRStickPOS2(Keyframe[] c)
     {
@@ -1918,11 +1919,11 @@ public class AnimationControl : MonoBehaviour
         {
             posZ1P2 = new AnimationCurve(c);
         }
+        idRPOS2++;
         if (idRPOS2 > 1)
         {
             idRPOS2 = 0;
         }
-        idRPOS2++;
     }
     public void AssignKickRP1(Keyframe[] c, Keyframe[] s)
     {
@@ -1936,11 +1937,11 @@ public class AnimationControl : MonoBehaviour
             rotX2P2 = new AnimationCurve(c);
             rotY2P2 = new AnimationCurve(s);
         }
+        idKpr1++;
         if (idKpr1 > 1)
         {
             idKpr1 = 0;
         }
-        idKpr1++;
     }
     public void AssignKickRP2(Keyframe[] c, Keyframe[] s)
     {
@@ -1954,11 +1955,11 @@ public class AnimationControl : MonoBehaviour
             rotZ2P2 = new AnimationCurve(c);
             rotW2P2 = new AnimationCurve(s);
         }
+        idKpr2++;
         if (idKpr2 > 1)
         {
             idKpr2 = 0;
         }
-        idKpr2++;
     }
     public void AssignKickRB1(Keyframe[] c, Keyframe[] s)
     {
@@ -1972,11 +1973,11 @@ public class AnimationControl : MonoBehaviour
             rotX3P2 = new AnimationCurve(c);
             rotY3P2 = new AnimationCurve(s);
         }
+        idKbr1++;
         if (idKbr1 > 1)
         {
             idKbr1 = 0;
         }
-        idKbr1++;
     }
     public void AssignKickRB2(Keyframe[] c, Keyframe[] s)
     {
@@ -1990,11 +1991,11 @@ public class AnimationControl : MonoBehaviour
             rotZ3P2 = new AnimationCurve(c);
             rotW3P2 = new AnimationCurve(s);
         }
+        idKbr2++;
         if (idKbr2 > 1)
         {
             idKbr2 = 0;
         }
-        idKbr2++;
     }
     public void AssignKickLP1(Keyframe[] c, Keyframe[] s)
     {
@@ -2008,11 +2009,11 @@ public class AnimationControl : MonoBehaviour
             rotX4P2 = new AnimationCurve(c);
             rotY4P2 = new AnimationCurve(s);
         }
+        idKpl1++;
         if (idKpl1 > 1)
         {
             idKpl1 = 0;
         }
-        idKpl1++;
     }
     public void AssignKickLP2(Keyframe[] c, Keyframe[] s)
     {
@@ -2026,11 +2027,11 @@ public class AnimationControl : MonoBehaviour
             rotZ4P2 = new AnimationCurve(c);
             rotW4P2 = new AnimationCurve(s);
         }
+        idKpl2++;
         if (idKpl2 > 1)
         {
             idKpl2 = 0;
         }
-        idKpl2++;
     }
     public void AssignKickLB1(Keyframe[] c, Keyframe[] s)
     {
@@ -2044,11 +2045,11 @@ public class AnimationControl : MonoBehaviour
             rotX5P2 = new AnimationCurve(c);
             rotY5P2 = new AnimationCurve(s);
         }
+        idKbl1++;
         if (idKbl1 > 1)
         {
             idKbl1 = 0;
         }
-        idKbl1++;
     }
     public void AssignKickLB2(Keyframe[] c, Keyframe[] s)
     {
@@ -2062,11 +2063,11 @@ public class AnimationControl : MonoBehaviour
             rotZ5P2 = new AnimationCurve(c);
             rotW5P2 = new AnimationCurve(s);
         }
+        idKbl2++;
         if (idKbl2 > 1)
         {
             idKbl2 = 0;
         }
-        idKbl2++;
     }
 
 }
