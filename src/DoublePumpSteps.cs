@@ -218,10 +218,10 @@ public class DoublePumpSteps : BaseFillsNew {
 		scalesStep2KickAll.AddKey(0.227f, 0);
 		scalesStep2KickAll.AddKey(0.355f, 0);
 
-		scalesStep2KickAll.AddKey(0.187f, 0.03f);
-		scalesStep2KickAll.AddKey(0.207f, 0.03f);
-		scalesStep2KickAll.AddKey(0.227f, 0);
-		scalesStep2KickAll.AddKey(0.355f, 0);
+		scalesStep2KickAll.AddKey(0.261f, 0);
+		scalesStep2KickAll.AddKey(0.281f, 0.03f);
+		scalesStep2KickAll.AddKey(0.301f, 0.03f);
+		scalesStep2KickAll.AddKey(0.321f, 0);
 		
 		scalesStep2KickAll.AddKey(0.375f, 0.03f);
 		scalesStep2KickAll.AddKey(0.395f, 0.03f);
