@@ -308,7 +308,7 @@ public class ManagerN : MonoBehaviour
                 
             }
 
-            if (isOnSavedArea)
+            if (isOnSavedArea && isOnDrums == false)
             {
                 BackFromSavedArea();
             }
