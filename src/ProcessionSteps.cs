@@ -1561,8 +1561,8 @@ public class ProcessionSteps : BaseFillsNew {
              
         SSref.PCMAll = SSref.PCMBufferStepOneH;
         SSref.CompositeSampleOntoTrack3(0.000f, 1.0f);
-        SSref.CompositeSampleOntoTrack3(0.375f, 1.0f);
-        SSref.CompositeSampleOntoTrack3(0.562f, 0.6f);
+        SSref.CompositeSampleOntoTrack3(0.375f, 0.6f);
+        SSref.CompositeSampleOntoTrack3(0.562f, 1.0f);
         SSref.CompositeSampleOntoTrack3A(0.750f, 1.0f); //left hand
         SSref.CompositeSampleOntoTrack3B(0.000f, 0.7f); //left foot
         SSref.CompositeSampleOntoTrack3B(0.750f, 0.7f); //left foot
