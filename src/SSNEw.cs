@@ -496,8 +496,9 @@ public class SSNEw : MonoBehaviour
         // The time is converted to frames at 44100 Hz and then doubled to give an interleaved
         // stereo index. For example, time 0.5 gives CeilToInt(22050) * 2 = 44100.
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        // The array size comes from the clip's samples count, and GetData reads from frame 0.
-        float[] samples = new float[kick.samples];
+        // The array size is the clip's frame count times its channels, and GetData reads from
+        // frame 0.
+        float[] samples = new float[kick.samples * kick.channels];
         kick.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -518,7 +519,7 @@ public class SSNEw : MonoBehaviour
     public void CompositeSampleOntoTrack2(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[kick.samples];
+        float[] samples = new float[kick.samples * kick.channels];
         kick.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -534,7 +535,7 @@ public class SSNEw : MonoBehaviour
     public void CompositeSampleOntoTrack3(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[kick.samples];
+        float[] samples = new float[kick.samples * kick.channels];
         kick.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -550,7 +551,7 @@ public class SSNEw : MonoBehaviour
     public void CompositeSampleOntoTrackA(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[snare.samples];
+        float[] samples = new float[snare.samples * snare.channels];
         snare.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -567,7 +568,7 @@ public class SSNEw : MonoBehaviour
     public void CompositeSampleOntoTrack2A(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[snare.samples];
+        float[] samples = new float[snare.samples * snare.channels];
         snare.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -584,7 +585,7 @@ public class SSNEw : MonoBehaviour
     public void CompositeSampleOntoTrack3A(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[snare.samples];
+        float[] samples = new float[snare.samples * snare.channels];
         snare.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -604,7 +605,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrackB(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[hihat.samples];
+        float[] samples = new float[hihat.samples * hihat.channels];
         hihat.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -621,7 +622,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrack2B(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[hihat.samples];
+        float[] samples = new float[hihat.samples * hihat.channels];
         hihat.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -638,7 +639,7 @@ public class SSNEw : MonoBehaviour
     public void CompositeSampleOntoTrack3B(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[hihat.samples];
+        float[] samples = new float[hihat.samples * hihat.channels];
         hihat.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -657,7 +658,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrackE(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[tom1.samples];
+        float[] samples = new float[tom1.samples * tom1.channels];
         tom1.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -674,7 +675,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrack2E(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[tom1.samples];
+        float[] samples = new float[tom1.samples * tom1.channels];
         tom1.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -691,7 +692,7 @@ public class SSNEw : MonoBehaviour
     public void CompositeSampleOntoTrack3E(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[tom1.samples];
+        float[] samples = new float[tom1.samples * tom1.channels];
         tom1.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -709,7 +710,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrackF(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[tom2.samples];
+        float[] samples = new float[tom2.samples * tom2.channels];
         tom2.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -726,7 +727,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrack2F(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[tom2.samples];
+        float[] samples = new float[tom2.samples * tom2.channels];
         tom2.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -743,7 +744,7 @@ public class SSNEw : MonoBehaviour
     public void CompositeSampleOntoTrack3F(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[tom2.samples];
+        float[] samples = new float[tom2.samples * tom2.channels];
         tom2.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -761,7 +762,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrackG(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[floor.samples];
+        float[] samples = new float[floor.samples * floor.channels];
         floor.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -778,7 +779,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrack2G(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[floor.samples];
+        float[] samples = new float[floor.samples * floor.channels];
         floor.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -795,7 +796,7 @@ public class SSNEw : MonoBehaviour
     public void CompositeSampleOntoTrack3G(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[floor.samples];
+        float[] samples = new float[floor.samples * floor.channels];
         floor.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -815,7 +816,7 @@ public class SSNEw : MonoBehaviour
         int position = Mathf.CeilToInt(time * frequency) * 2;
         // Unlike the kit slots, the crash uses crashRef directly, so it does not change with
         // DrumkitChange.
-        float[] samples = new float[crashRef.samples];
+        float[] samples = new float[crashRef.samples * crashRef.channels];
         crashRef.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -832,7 +833,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrack2D(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[crashRef.samples];
+        float[] samples = new float[crashRef.samples * crashRef.channels];
         crashRef.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -849,7 +850,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrack3D(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[crashRef.samples];
+        float[] samples = new float[crashRef.samples * crashRef.channels];
         crashRef.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -867,7 +868,7 @@ public class SSNEw : MonoBehaviour
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
         // sample3Ref is used directly, whatever kit is selected.
-        float[] samples = new float[sample3Ref.samples];
+        float[] samples = new float[sample3Ref.samples * sample3Ref.channels];
         sample3Ref.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -884,7 +885,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrack2H(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[sample3Ref.samples];
+        float[] samples = new float[sample3Ref.samples * sample3Ref.channels];
         sample3Ref.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -901,7 +902,7 @@ public class SSNEw : MonoBehaviour
     public void CompositeSampleOntoTrack3H(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[sample3Ref.samples];
+        float[] samples = new float[sample3Ref.samples * sample3Ref.channels];
         sample3Ref.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -919,7 +920,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrackI(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) *2;
-        float[] samples = new float[cand1.samples];
+        float[] samples = new float[cand1.samples * cand1.channels];
         cand1.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -936,7 +937,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrack2I(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) *2;
-        float[] samples = new float[cand1.samples];
+        float[] samples = new float[cand1.samples * cand1.channels];
         cand1.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -953,7 +954,7 @@ public class SSNEw : MonoBehaviour
     public void CompositeSampleOntoTrack3I(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) *2;
-        float[] samples = new float[cand1.samples];
+        float[] samples = new float[cand1.samples * cand1.channels];
         cand1.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -972,7 +973,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrackJ(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[cand2.samples];
+        float[] samples = new float[cand2.samples * cand2.channels];
         cand2.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -989,7 +990,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrack2J(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[cand2.samples];
+        float[] samples = new float[cand2.samples * cand2.channels];
         cand2.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -1006,7 +1007,7 @@ public class SSNEw : MonoBehaviour
     public void CompositeSampleOntoTrack3J(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[cand2.samples];
+        float[] samples = new float[cand2.samples * cand2.channels];
         cand2.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -1025,7 +1026,7 @@ public class SSNEw : MonoBehaviour
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
         // This variant reads rb3 rather than cand2, even though it shares the J suffix.
-        float[] samples = new float[rb3.samples];
+        float[] samples = new float[rb3.samples * rb3.channels];
         rb3.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -1045,7 +1046,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrackK(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[ride.samples];
+        float[] samples = new float[ride.samples * ride.channels];
         ride.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -1062,7 +1063,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrack2K(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[ride.samples];
+        float[] samples = new float[ride.samples * ride.channels];
         ride.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -1079,7 +1080,7 @@ public class SSNEw : MonoBehaviour
     public void CompositeSampleOntoTrack3K(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[ride.samples];
+        float[] samples = new float[ride.samples * ride.channels];
         ride.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -1097,7 +1098,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrackL(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[rideCrashRef.samples];
+        float[] samples = new float[rideCrashRef.samples * rideCrashRef.channels];
         rideCrashRef.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -1114,7 +1115,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrack2L(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[rideCrashRef.samples];
+        float[] samples = new float[rideCrashRef.samples * rideCrashRef.channels];
         rideCrashRef.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -1131,7 +1132,7 @@ public class SSNEw : MonoBehaviour
     public void CompositeSampleOntoTrack3L(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[rideCrashRef.samples];
+        float[] samples = new float[rideCrashRef.samples * rideCrashRef.channels];
         rideCrashRef.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -1149,7 +1150,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrackP(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[crashShort.samples];
+        float[] samples = new float[crashShort.samples * crashShort.channels];
         crashShort.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -1166,7 +1167,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrack2P(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[crashShort.samples];
+        float[] samples = new float[crashShort.samples * crashShort.channels];
         crashShort.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -1183,7 +1184,7 @@ public class SSNEw : MonoBehaviour
     public void CompositeSampleOntoTrack3P(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[crashShort.samples];
+        float[] samples = new float[crashShort.samples * crashShort.channels];
         crashShort.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -1202,7 +1203,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrackQ(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[rideCrashShort.samples];
+        float[] samples = new float[rideCrashShort.samples * rideCrashShort.channels];
         rideCrashShort.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -1219,7 +1220,7 @@ public class SSNEw : MonoBehaviour
 	public void CompositeSampleOntoTrack2Q(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[rideCrashShort.samples];
+        float[] samples = new float[rideCrashShort.samples * rideCrashShort.channels];
         rideCrashShort.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
@@ -1236,7 +1237,7 @@ public class SSNEw : MonoBehaviour
     public void CompositeSampleOntoTrack3Q(float time, float volume)
     {
         int position = Mathf.CeilToInt(time * frequency) * 2;
-        float[] samples = new float[rideCrashShort.samples];
+        float[] samples = new float[rideCrashShort.samples * rideCrashShort.channels];
         rideCrashShort.GetData(samples,0);
         for(int i = 0; i < samples.Length; i++)
         {
