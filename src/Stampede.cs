@@ -474,7 +474,7 @@ public class Stampede : BaseFillsNew
 		
 		// Left stick key counts. Rotation uses slots 0 to 13, plus slot 14 for the time-0 rest key
 		// when the fill is offset. Position uses 0 to 8 standalone. When combined it also uses
-		// slot 9 for the hand-off position.
+		// slot 9 for the hand-off position, plus slot 10 for the time-0 rest key when offset.
 		if (CombineBeats.isCombine)
 		{
 			if (overall != 0f)
@@ -483,9 +483,9 @@ public class Stampede : BaseFillsNew
 				ksRotY = new Keyframe[15];
 				ksRotZ = new Keyframe[15];
 				ksRotW = new Keyframe[15];
-				ksPosX = new Keyframe[10];
-				ksPosY = new Keyframe[10];
-				ksPosZ = new Keyframe[10];
+				ksPosX = new Keyframe[11];
+				ksPosY = new Keyframe[11];
+				ksPosZ = new Keyframe[11];
 			}
 			
 			else
@@ -524,16 +524,16 @@ public class Stampede : BaseFillsNew
 				triplet1Times[i] += overall;
 			}
 			
-			// When offset, slot 14 (rotation) and slot 9 (position) hold the snare pose at time 0.
+			// When offset, slot 14 (rotation) and slot 10 (position) hold the snare pose at time 0.
 			// The stick then waits at that pose until the fill starts.
 			ksRotX[14] = new Keyframe (0f, srl.x);
 			ksRotY[14] = new Keyframe (0f, srl.y);
 			ksRotZ[14] = new Keyframe (0f, srl.z);
 			ksRotW[14] = new Keyframe (0f, srl.w);
 			
-			ksPosX[9] = new Keyframe (0f, spl.x);
-			ksPosY[9] = new Keyframe (0f, spl.y);
-			ksPosZ[9] = new Keyframe (0f, spl.z);
+			ksPosX[10] = new Keyframe (0f, spl.x);
+			ksPosY[10] = new Keyframe (0f, spl.y);
+			ksPosZ[10] = new Keyframe (0f, spl.z);
 		}
 		
 		// Position stays at the tom1 pose for the first 0.1 s while the stick strikes tom1.
