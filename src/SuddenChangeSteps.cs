@@ -2176,8 +2176,8 @@ public class SuddenChangeSteps : BaseFillsNew
 		SSref.CompositeSampleOntoTrack3(.562f, .6f);
 		
 		// .421 × 2 ≈ .843 and .468 × 2 ≈ .937.
-		SSref.CompositeSampleOntoTrack3(.843f, .6f);
-		SSref.CompositeSampleOntoTrack3(.937f, 1f);
+		SSref.CompositeSampleOntoTrack3(.843f, 1f);
+		SSref.CompositeSampleOntoTrack3(.937f, .6f);
 
 		SSref.CompositeSampleOntoTrack3(1.125f, 1f);
 		SSref.CompositeSampleOntoTrack3(1.312f, 1f);
@@ -2194,14 +2194,14 @@ public class SuddenChangeSteps : BaseFillsNew
 		SSref.CompositeSampleOntoTrack3(.187f, .6f);
 		SSref.CompositeSampleOntoTrack3(.375f, 1f);
 		SSref.CompositeSampleOntoTrack3(.562f, .6f);
-		SSref.CompositeSampleOntoTrack3(.843f, .6f);
-		SSref.CompositeSampleOntoTrack3(.937f, 1f);
+		SSref.CompositeSampleOntoTrack3(.843f, 1f);
+		SSref.CompositeSampleOntoTrack3(.937f, .6f);
 		SSref.CompositeSampleOntoTrack3(1.125f, 1f);
 		SSref.CompositeSampleOntoTrack3(1.312f, 1f);
 		// 1.5 here is the doubled .75, so it is not the track end. At half tempo it is a kick at
-		// .6 volume, where Full() uses 1 for the .75 kick.
-		SSref.CompositeSampleOntoTrack3(1.5f, .6f);
-		SSref.CompositeSampleOntoTrack3(1.687f, 1f);
+		// volume 1, as Full() uses for the .75 kick.
+		SSref.CompositeSampleOntoTrack3(1.5f, 1f);
+		SSref.CompositeSampleOntoTrack3(1.687f, .6f);
 		SSref.CompositeSampleOntoTrack3(1.875f, 1f);
 		SSref.CompositeSampleOntoTrack3(2.062f, 1f);
 		
