@@ -39,7 +39,7 @@ public class BeatTests
         using var host = new HostRun();
         var o = host.Run("tap ManagerN.Beats", "tap ManagerN.LoadBeat 1", "wait 0.2", "tap AnimationControl.ChangeSpeed 1",
             "tap AnimationControl.StartPlay", "wait 1.4", "wait 0.15", "tap AnimationControl.Loop", "tap AnimationControl.StartPlay",
-            "tap AnimationControl.ChangeSpeed 2", "wait 4.5");
+            "tap AnimationControl.ChangeSpeed 2", "wait 4.5", "tap AnimationControl.LoopOff", "tap AnimationControl.Loop");
         Assert.DoesNotContain(HostRun.After(o, "wait 1.4"), l => l.StartsWith("- "));
         var stop = HostRun.After(o, "wait 0.15");
         Assert.Contains(stop, l => l.StartsWith("- audio SSNEw: Full 1.5s loop=False"));
@@ -49,6 +49,8 @@ public class BeatTests
         Assert.Contains(slower, l => l.StartsWith("+ audio AnimationControl: click120N "));
         Assert.Contains("+ animation Kick: 1_full speed 0.75", slower);
         Assert.DoesNotContain(HostRun.After(o, "wait 4.5"), l => l.StartsWith("- "));
+        // Looping turned on again after LoopOff loops the click as well.
+        Assert.Contains(HostRun.After(o, "tap AnimationControl.Loop"), l => l.StartsWith("+ audio AnimationControl: click120N 2s loop=True"));
     }
 
     [Fact]
@@ -67,6 +69,18 @@ public class BeatTests
         var full = HostRun.After(o, "tap AnimationControl.StartPlay");
         Assert.Contains(full, l => l.StartsWith("+ audio SSNEw: Full 1.5s"));
         Assert.Contains("+ animation Kick: 1_full speed 1", full);
+    }
+
+    [Fact]
+    public void SlowStepKeepsTheFullTempoStepsAccents()
+    {
+        using var host = new HostRun();
+        var o = host.Run("tap ManagerN.Beats", "tap ManagerN.LoadBeat 3", "wait 0.2", "tap ManagerN.Steps", "wait 0.2",
+            "tap AnimationControl.InitStep", "tap AnimationControl.StartPlay");
+        // Procession's step one at 80 BPM: the kicks at .375 and .562 are Full()'s .187 at 0.6 and .281 at 1.
+        var clicks = HostRun.After(o, "tap AnimationControl.StartPlay").Single(l => l.StartsWith("+ audio SSNEw: Step 3s")).Split(" clicks ")[1]
+            .Split(' ').ToDictionary(c => c.Split(':')[0], c => float.Parse(c.Split(':')[1], CultureInfo.InvariantCulture));
+        Assert.Equal(0.6f, clicks["0.375"] / clicks["0.562"], 2);
     }
 }
 
@@ -165,6 +179,19 @@ public class BeatSceneTests
             Assert.NotEmpty(keys);
             Assert.All(keys, k => Assert.Equal(value, k.value));
         }
+    }
+
+    [Fact]
+    public void MixingAddsTheWholeStereoSample()
+    {
+        OpenBeatsList();
+        SSNEw mixer = Go("SSNEw").GetComponent<SSNEw>();
+        AudioClip kick = mixer.sampleRef; // the kick of the metronome kit, loaded at the start
+        int last = kick.samples - 1;
+        kick.data[2 * last] = kick.data[2 * last + 1] = 0.5f;
+        mixer.PCMAll = new float[2 * 44100];
+        mixer.CompositeSampleOntoTrack(0f, 1f);
+        Assert.Equal(0.5f, mixer.PCMAll[2 * last + 1]);
     }
 
     [Fact]
