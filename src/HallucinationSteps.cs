@@ -1954,11 +1954,11 @@ public class HallucinationSteps : BaseFillsNew
 		SSref.CompositeSampleOntoTrack3 ( 0.187f , 0.6f );
 		SSref.CompositeSampleOntoTrack3 ( 0.281f , 1f );
 		SSref.CompositeSampleOntoTrack3 ( 0.375f , 0.6f );
-		SSref.CompositeSampleOntoTrack3 ( 0.562f , 0.6f );
-		SSref.CompositeSampleOntoTrack3 ( 0.937f , 1f );
+		SSref.CompositeSampleOntoTrack3 ( 0.562f , 1f );
+		SSref.CompositeSampleOntoTrack3 ( 0.937f , 0.6f );
 		SSref.CompositeSampleOntoTrack3 ( 1.031f , 1f );
 		SSref.CompositeSampleOntoTrack3 ( 1.125f , 1f );
-		SSref.CompositeSampleOntoTrack3 ( 1.312f , 0.6f );
+		SSref.CompositeSampleOntoTrack3 ( 1.312f , 1f );
 		SSref.CompositeSampleOntoTrack3 ( 1.5f , 1f );
 		SSref.CompositeSampleOntoTrack3A ( 0.75f , 1f );
 		SSref.CompositeSampleOntoTrack3B ( 0 , 0.7f );
