@@ -195,7 +195,7 @@ public class GhostSteps : BaseFillsNew
         aCurveSnare.AddKey(0.281f, 1);
         aCurveSnare.AddKey(0.331f, 1);
         aCurveSnare.AddKey(0.381f, 0);
-        aCurveSnare.AddKey(1.125f, 0);
+        aCurveSnare.AddKey(1.105f, 0);
         aCurveSnare.AddKey(1.125f, 1);
         aCurveSnare.AddKey(1.175f, 1);
         aCurveSnare.AddKey(1.225f, 0);
@@ -336,7 +336,7 @@ public class GhostSteps : BaseFillsNew
         sCurveSnare.AddKey(0.281f, x);
         sCurveSnare.AddKey(0.331f, x);
         sCurveSnare.AddKey(0.381f, 0);
-        sCurveSnare.AddKey(1.125f, 0);
+        sCurveSnare.AddKey(1.105f, 0);
         sCurveSnare.AddKey(1.125f, x);
         sCurveSnare.AddKey(1.175f, x);
         sCurveSnare.AddKey(1.225f, 0);
