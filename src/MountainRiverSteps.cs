@@ -200,7 +200,7 @@ public class MountainRiverSteps : BaseFillsNew
 		AcurveSWK.AddKey(.187f, 0.03f);
 		AcurveSWK.AddKey(.207f,0.03f);
 		AcurveSWK.AddKey(.227f,0f);	
-		AcurveSWK.AddKey(.73f,0f);
+		AcurveSWK.AddKey(.355f,0f);
 		AcurveSWK.AddKey(.375f, 0.03f);
 		AcurveSWK.AddKey(.395f,0.03f);
 		AcurveSWK.AddKey(.415f,0f);	
@@ -229,7 +229,7 @@ public class MountainRiverSteps : BaseFillsNew
 		AcurveSK.AddKey(.187f, 0.03f);
 		AcurveSK.AddKey(.207f,0.03f);
 		AcurveSK.AddKey(.227f,0f);	
-		AcurveSK.AddKey(.73f,0f);
+		AcurveSK.AddKey(.355f,0f);
 		AcurveSK.AddKey(.375f, 0.03f);
 		AcurveSK.AddKey(.395f,0.03f);
 		AcurveSK.AddKey(.415f,0f);	
