@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 3 to 6 through the host: load a beat, play it, step mode; back is in BeatSceneTests.</summary>
+/// <summary>Through the host: load a beat, play it, step mode; back is in BeatSceneTests.</summary>
 public class BeatTests
 {
     static readonly string[] DoublePumpParts = { "Kick", "Snare", "Hihat", "LeftStick", "RightStick", "KickPedalR", "KickBeaterR", "KickPedalL", "KickBeaterL" };
