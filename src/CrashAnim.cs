@@ -31,7 +31,7 @@ public class CrashAnim : MonoBehaviour
     {
         // Rect is in fractions of the screen, so the overlay scales with resolution. On 1920x1080
         // this is x=324, y=713, w=470, h=370. CrashResize uses y 0.68 instead of 0.66.
-        GetComponent<GUITexture>().pixelInset = new Rect((float)Screen.width * 0.169f, (float)Screen.height * 0.66f, (float)Screen.width * 0.245f, (float)Screen.height * 0.343f);
+        GetComponent<GUITexture>().pixelInset = new Rect(Screen.width * 0.169f, Screen.height * 0.66f, Screen.width * 0.245f, Screen.height * 0.343f);
     }
 
     /// <summary>

@@ -22,7 +22,7 @@ public class FloorTomAnim : MonoBehaviour
     private void Start()
     {
         anim = GetComponent<Animation>();
-        GetComponent<GUITexture>().pixelInset = new Rect((float)Screen.width * 0.6f, (float)Screen.height * -0.099f, (float)Screen.width * 0.429f, (float)Screen.height * 0.686f);
+        GetComponent<GUITexture>().pixelInset = new Rect(Screen.width * 0.6f, Screen.height * -0.099f, Screen.width * 0.429f, Screen.height * 0.686f);
     }
 
     public void StartPlaying(int spd)

@@ -21,7 +21,7 @@ public class HihatAnim : MonoBehaviour
         anim = GetComponent<Animation>();
         // The negative x lets the hi-hat extend past the left edge by 4.4% of width. On 1920 wide
         // that is -84.
-        GetComponent<GUITexture>().pixelInset = new Rect((float)Screen.width * -0.044f, (float)Screen.height * 0.461f, (float)Screen.width * 0.245f, (float)Screen.height * 0.392f);
+        GetComponent<GUITexture>().pixelInset = new Rect(Screen.width * -0.044f, Screen.height * 0.461f, Screen.width * 0.245f, Screen.height * 0.392f);
     }
 
     /// <summary>

@@ -4,6 +4,6 @@ public class HihatResize : MonoBehaviour
 {
     private void Start()
     {
-        GetComponent<GUITexture>().pixelInset = new Rect((float)Screen.width * -0.044f, (float)Screen.height * 0.461f, (float)Screen.width * 0.245f, (float)Screen.height * 0.392f);
+        GetComponent<GUITexture>().pixelInset = new Rect(Screen.width * -0.044f, Screen.height * 0.461f, Screen.width * 0.245f, Screen.height * 0.392f);
     }
 }

@@ -20,7 +20,7 @@ public class KickAnim : MonoBehaviour
     {
         anim = GetComponent<Animation>();
         // On 1920x1080 this is x=768, y=139, w=824, h=741, the same size as the floor tom.
-        GetComponent<GUITexture>().pixelInset = new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.129f, (float)Screen.width * 0.429f, (float)Screen.height * 0.686f);
+        GetComponent<GUITexture>().pixelInset = new Rect(Screen.width * 0.4f, Screen.height * 0.129f, Screen.width * 0.429f, Screen.height * 0.686f);
     }
 
     /// <summary>

@@ -25,7 +25,7 @@ public class SnareAnim : MonoBehaviour
         anim = GetComponent<Animation>();
         // The snare sits right of the hi-hat and lower, with the same size. On 1920x1080 this is
         // x=192, y=378, w=470, h=423.
-        GetComponent<GUITexture>().pixelInset = new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.35f, (float)Screen.width * 0.245f, (float)Screen.height * 0.392f);
+        GetComponent<GUITexture>().pixelInset = new Rect(Screen.width * 0.1f, Screen.height * 0.35f, Screen.width * 0.245f, Screen.height * 0.392f);
     }
 
     /// <summary>

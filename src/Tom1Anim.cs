@@ -25,7 +25,7 @@ public class Tom1Anim : MonoBehaviour
         anim = GetComponent<Animation>();
         // The first rack tom sits above the left half of the kick. On 1920x1080 this is x=576,
         // y=562, w=384, h=356.
-        GetComponent<GUITexture>().pixelInset = new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.52f, (float)Screen.width * 0.2f, (float)Screen.height * 0.33f);
+        GetComponent<GUITexture>().pixelInset = new Rect(Screen.width * 0.3f, Screen.height * 0.52f, Screen.width * 0.2f, Screen.height * 0.33f);
     }
 
     /// <summary>

@@ -25,7 +25,7 @@ public class Tom2Anim : MonoBehaviour
         anim = GetComponent<Animation>();
         // The second rack tom sits next to the first, above the right half of the kick. On
         // 1920x1080 this is x=960, y=562, w=384, h=356.
-        GetComponent<GUITexture>().pixelInset = new Rect((float)Screen.width * 0.5f, (float)Screen.height * 0.52f, (float)Screen.width * 0.2f, (float)Screen.height * 0.33f);
+        GetComponent<GUITexture>().pixelInset = new Rect(Screen.width * 0.5f, Screen.height * 0.52f, Screen.width * 0.2f, Screen.height * 0.33f);
     }
 
     /// <summary>

@@ -64,7 +64,7 @@ public class WalkOver : BaseFillsNew {
 			// Stops two short of the end so that t[36] and t[37] keep their absolute values.
 			// Example: with beginningTime 3, t[4] becomes 3.093 but t[37] stays 2.98.
 			for (int i = 0; i < t.Length - 2; i++)
-				t[i] = t[i] + (float)beginningTime;
+				t[i] = t[i] + beginningTime;
 
 			// A zero key at time 0 and another just before the fill keep the curve flat through
 			// the earlier beat. Without them the first value of 1 would stretch back to time 0.
@@ -151,7 +151,7 @@ public class WalkOver : BaseFillsNew {
 			// Shifts Length - 1 entries, unlike the t and u loops, because only one trailing entry
 			// is absolute here.
 			for (int i = 0; i < s.Length - 1; i++)
-				s[i] = s[i] + (float)beginningTime;
+				s[i] = s[i] + beginningTime;
 
 			curve1.AddKey(0,0); curve10.AddKey(0,0);
 		}
@@ -191,7 +191,7 @@ public class WalkOver : BaseFillsNew {
 		if (beginningTime != 0)
 		{
 			for (int i = 0; i < u.Length - 2; i++)
-				u[i] = u[i] + (float)beginningTime;
+				u[i] = u[i] + beginningTime;
 
 			curve2.AddKey(0,0); curve20.AddKey(0,0);
 			curve2.AddKey(u[17],0); curve20.AddKey(u[17],0);
@@ -262,7 +262,7 @@ public class WalkOver : BaseFillsNew {
 		if (beginningTime != 0)
 		{
 			for (int i = 0; i < q.Length - 1; i++)
-				q[i] = q[i] + (float)beginningTime;
+				q[i] = q[i] + beginningTime;
 
 			// Slot 11 holds the rest pose at time 0, so the stick waits before a delayed fill. It
 			// goes at the end of the array, not in time order.
@@ -377,7 +377,7 @@ public class WalkOver : BaseFillsNew {
 		if (beginningTime != 0)
 		{
 			for (int i = 0; i < j.Length - 2; i++)
-				j[i] = j[i] + (float)beginningTime;
+				j[i] = j[i] + beginningTime;
 
 			// The rest pose at time 0 goes in the extra last slot, as it does for the left stick.
 			ksRotX1[16] = new Keyframe(0, hrr.x); ksRotY1[16] = new Keyframe(0, hrr.y); ksRotZ1[16] = new Keyframe(0, hrr.z); ksRotW1[16] = new Keyframe(0, hrr.w);
@@ -488,7 +488,7 @@ public class WalkOver : BaseFillsNew {
 		if (beginningTime != 0)
 		{
 			for (int i = 0; i < m.Length - 1; i++)
-				m[i] = m[i] + (float)beginningTime;
+				m[i] = m[i] + beginningTime;
 
 			ksRotX2[16] = new Keyframe(0, RPU.x); ksRotY2[16] = new Keyframe(0, RPU.y); ksRotZ2[16] = new Keyframe(0, RPU.z); ksRotW2[16] = new Keyframe(0, RPU.w);
 		}
@@ -611,7 +611,7 @@ public class WalkOver : BaseFillsNew {
 		if (beginningTime != 0)
 		{
 			for (int i = 0; i < o.Length - 1; i++)
-				o[i] = o[i] + (float)beginningTime;
+				o[i] = o[i] + beginningTime;
 
 			ksRotX4[15] = new Keyframe(0, LPU.x); ksRotY4[15] = new Keyframe(0, LPU.y); ksRotZ4[15] = new Keyframe(0, LPU.z); ksRotW4[15] = new Keyframe(0, LPU.w); }
 		// At a zero start the combine slot is an up pose at o[15], which is 0 in that case.
