@@ -11,10 +11,13 @@ public class BeatTests
 {
     static readonly string[] DoublePumpParts = { "Kick", "Snare", "Hihat", "LeftStick", "RightStick", "KickPedalR", "KickBeaterR", "KickPedalL", "KickBeaterL" };
 
-    /// <summary>The times of the clicks on an "audio SSNEw" line.</summary>
-    static float[] Times(List<string> lines, string start) =>
+    /// <summary>The clicks (time, height) on an "audio SSNEw" line.</summary>
+    static float[][] Clicks(List<string> lines, string start) =>
         lines.Single(l => l.StartsWith(start)).Split(" clicks ")[1].Split(' ')
-            .Select(c => float.Parse(c.Split(':')[0], CultureInfo.InvariantCulture)).ToArray();
+            .Select(c => c.Split(':').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray()).ToArray();
+
+    /// <summary>The times of the clicks on an "audio SSNEw" line.</summary>
+    static float[] Times(List<string> lines, string start) => Clicks(lines, start).Select(c => c[0]).ToArray();
 
     /// <summary>The lines printed after the first of the given commands.</summary>
     static List<string> AfterFirst(List<string> output, string command) =>
@@ -78,9 +81,8 @@ public class BeatTests
         var o = host.Run("tap ManagerN.Beats", "tap ManagerN.LoadBeat 3", "wait 0.2", "tap ManagerN.Steps", "wait 0.2",
             "tap AnimationControl.InitStep", "tap AnimationControl.StartPlay");
         // Procession's step one at 80 BPM: the kicks at .375 and .562 are Full()'s .187 at 0.6 and .281 at 1.
-        var clicks = HostRun.After(o, "tap AnimationControl.StartPlay").Single(l => l.StartsWith("+ audio SSNEw: Step 3s")).Split(" clicks ")[1]
-            .Split(' ').ToDictionary(c => c.Split(':')[0], c => float.Parse(c.Split(':')[1], CultureInfo.InvariantCulture));
-        Assert.Equal(0.6f, clicks["0.375"] / clicks["0.562"], 2);
+        var clicks = Clicks(HostRun.After(o, "tap AnimationControl.StartPlay"), "+ audio SSNEw: Step 3s").ToDictionary(c => c[0], c => c[1]);
+        Assert.Equal(0.6f, clicks[.375f] / clicks[.562f], 2);
     }
 }
 
