@@ -374,8 +374,9 @@ public class JumpEmpt : BaseFillsNew
         times2[21] = 1.155f;
         times2[22] = 1.185f;
         times2[23] = 1.292f;
-        times2[25] = 1.312f;
-        times2[26] = 1.342f;
+        times2[24] = 1.312f;
+        times2[25] = 1.342f;
+        times2[26] = 1.372f;
         times2[27] = 1.372f;
         times2[28] = 120f/ 80f;
         times2[29] = 1.5f * CombineBeats.totalToCombine;

@@ -25,6 +25,21 @@ public class BeatDataTests
         Assert.True(bad.Count == 0, string.Join("\n", bad));
     }
 
+    /// <summary>Jump to emptiness's last hi-hat hit rises, holds and falls like the others.</summary>
+    [Fact]
+    public void JumpToEmptinessHoldsItsLastHihatHit()
+    {
+        CombineBeats.isCombine = false;
+        CombineBeats.combIndex = CombineBeats.totalToCombine = 1;
+        CombineBeats.timeBeinningF = CombineBeats.timeBeinningT = CombineBeats.timeBeinningH = 0;
+        Host.Program.Start();
+        Host.Program.Run("tap ManagerN.LoadBeat 7");
+        var keys = Engine.All.First(g => g.name == "Hihat").GetComponent<Animation>().States.First(s => s.name == "1_full")
+            .clip.curves["/GUITexture/m_Color.a"].keys.Where(k => k.time > 1.2f).Select(k => (k.time, k.value));
+        Assert.Equal(new[] { (1.292f, 0f), (1.312f, 1f), (1.342f, 1f), (1.372f, 0f), (1.5f, 0f) }, keys);
+        Host.Program.Run("tap ManagerN.BackBTN");
+    }
+
     static void Check(string what, List<string> bad, params string[] commands)
     {
         foreach (string c in commands) Host.Program.Run(c);
