@@ -12,10 +12,7 @@ public class BeatDataTests
     public void EveryBeatHandsWellFormedRotationCurves()
     {
         var bad = new List<string>();
-        CombineBeats.isCombine = false;
-        CombineBeats.combIndex = CombineBeats.totalToCombine = 1;
-        CombineBeats.timeBeinningF = CombineBeats.timeBeinningT = CombineBeats.timeBeinningH = 0;
-        Host.Program.Start();
+        StartAlone();
         for (int id = 1; id <= 25; id++)
         {
             Check("beat " + id, bad, "tap ManagerN.LoadBeat " + id, "wait 0.2", "tap ManagerN.Steps", "wait 0.2");
@@ -29,15 +26,21 @@ public class BeatDataTests
     [Fact]
     public void JumpToEmptinessHoldsItsLastHihatHit()
     {
-        CombineBeats.isCombine = false;
-        CombineBeats.combIndex = CombineBeats.totalToCombine = 1;
-        CombineBeats.timeBeinningF = CombineBeats.timeBeinningT = CombineBeats.timeBeinningH = 0;
-        Host.Program.Start();
+        StartAlone();
         Host.Program.Run("tap ManagerN.LoadBeat 7");
         var keys = Engine.All.First(g => g.name == "Hihat").GetComponent<Animation>().States.First(s => s.name == "1_full")
             .clip.curves["/GUITexture/m_Color.a"].keys.Where(k => k.time > 1.2f).Select(k => (k.time, k.value));
         Assert.Equal(new[] { (1.292f, 0f), (1.312f, 1f), (1.342f, 1f), (1.372f, 0f), (1.5f, 0f) }, keys);
         Host.Program.Run("tap ManagerN.BackBTN");
+    }
+
+    /// <summary>Starts the host with no combine left over from another test.</summary>
+    static void StartAlone()
+    {
+        CombineBeats.isCombine = false;
+        CombineBeats.combIndex = CombineBeats.totalToCombine = 1;
+        CombineBeats.timeBeinningF = CombineBeats.timeBeinningT = CombineBeats.timeBeinningH = 0;
+        Host.Program.Start();
     }
 
     static void Check(string what, List<string> bad, params string[] commands)
